@@ -72,101 +72,102 @@ public class Dog : MonoBehaviour
     public Text LoveSliderTxt;
     public void SaveDisease()
     {
-        PlayerPrefs.SetInt(DiseaseKey, HaveSkinill);
+        PlayerPrefs.SetInt(DiseaseKey + "HaveSkinill", HaveSkinill);
 
-        PlayerPrefs.SetInt(DiseaseKey, Haveparasite);
+        PlayerPrefs.SetInt(DiseaseKey + "Haveparasite", Haveparasite);
 
-        PlayerPrefs.SetInt(DiseaseKey, HaveFever);
+        PlayerPrefs.SetInt(DiseaseKey + "HaveFever", HaveFever);
 
-        PlayerPrefs.SetInt(DiseaseKey, HaveEyeill);
+        PlayerPrefs.SetInt(DiseaseKey + "HaveEyeill", HaveEyeill);
 
-        PlayerPrefs.SetInt(DiseaseKey, Bruise);
+        PlayerPrefs.SetInt(DiseaseKey + "Bruise", Bruise);
     }
 
     /// <summary>
     /// Only these six DiseaseKey strings load anything. For any other key the disease fields keep
-    /// their inspector values. The second argument of GetInt is the breed's starting value, used
-    /// only while nothing is stored under the key.
+    /// their inspector values. Each illness is stored under DiseaseKey followed by its field name; the
+    /// second argument of GetInt is the breed's starting value, used only while nothing is stored
+    /// under that key.
     /// </summary>
     public void LoadDisease()
     {
         if(DiseaseKey =="MixDisease")
         {
-            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey, 0);
+            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey + "HaveSkinill", 0);
 
-            Haveparasite = PlayerPrefs.GetInt(DiseaseKey, 0);
+            Haveparasite = PlayerPrefs.GetInt(DiseaseKey + "Haveparasite", 0);
 
-            HaveFever = PlayerPrefs.GetInt(DiseaseKey, 5);
+            HaveFever = PlayerPrefs.GetInt(DiseaseKey + "HaveFever", 5);
 
-            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey, 0);
+            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey + "HaveEyeill", 0);
 
-            Bruise = PlayerPrefs.GetInt(DiseaseKey, 3);
+            Bruise = PlayerPrefs.GetInt(DiseaseKey + "Bruise", 3);
         }
 
         if (DiseaseKey == "MartiseDisease")
         {
-            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey, 5);
+            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey + "HaveSkinill", 5);
 
-            Haveparasite = PlayerPrefs.GetInt(DiseaseKey, 4);
+            Haveparasite = PlayerPrefs.GetInt(DiseaseKey + "Haveparasite", 4);
 
-            HaveFever = PlayerPrefs.GetInt(DiseaseKey, 0);
+            HaveFever = PlayerPrefs.GetInt(DiseaseKey + "HaveFever", 0);
 
-            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey, 0);
+            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey + "HaveEyeill", 0);
 
-            Bruise = PlayerPrefs.GetInt(DiseaseKey, 0);
+            Bruise = PlayerPrefs.GetInt(DiseaseKey + "Bruise", 0);
         }
 
         if (DiseaseKey == "BigleDisease")
         {
-            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey, 3);
+            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey + "HaveSkinill", 3);
 
-            Haveparasite = PlayerPrefs.GetInt(DiseaseKey, 1);
+            Haveparasite = PlayerPrefs.GetInt(DiseaseKey + "Haveparasite", 1);
 
-            HaveFever = PlayerPrefs.GetInt(DiseaseKey, 2);
+            HaveFever = PlayerPrefs.GetInt(DiseaseKey + "HaveFever", 2);
 
-            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey, 2);
+            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey + "HaveEyeill", 2);
 
-            Bruise = PlayerPrefs.GetInt(DiseaseKey, 5);
+            Bruise = PlayerPrefs.GetInt(DiseaseKey + "Bruise", 5);
 
         }
 
         if (DiseaseKey == "PomeDisease")
         {
-            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey, 4);
+            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey + "HaveSkinill", 4);
 
-            Haveparasite = PlayerPrefs.GetInt(DiseaseKey, 2);
+            Haveparasite = PlayerPrefs.GetInt(DiseaseKey + "Haveparasite", 2);
 
-            HaveFever = PlayerPrefs.GetInt(DiseaseKey, 1);
+            HaveFever = PlayerPrefs.GetInt(DiseaseKey + "HaveFever", 1);
 
-            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey, 1);
+            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey + "HaveEyeill", 1);
 
-            Bruise = PlayerPrefs.GetInt(DiseaseKey, 1);
+            Bruise = PlayerPrefs.GetInt(DiseaseKey + "Bruise", 1);
         }
 
         if (DiseaseKey == "JindoDisease")
         {
-            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey, 0);
+            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey + "HaveSkinill", 0);
 
-            Haveparasite = PlayerPrefs.GetInt(DiseaseKey, 4);
+            Haveparasite = PlayerPrefs.GetInt(DiseaseKey + "Haveparasite", 4);
 
-            HaveFever = PlayerPrefs.GetInt(DiseaseKey, 1);
+            HaveFever = PlayerPrefs.GetInt(DiseaseKey + "HaveFever", 1);
 
-            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey, 1);
+            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey + "HaveEyeill", 1);
 
-            Bruise = PlayerPrefs.GetInt(DiseaseKey, 1);
+            Bruise = PlayerPrefs.GetInt(DiseaseKey + "Bruise", 1);
         }
 
         if (DiseaseKey == "WelciDisease")
         {
-            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey, 5);
+            HaveSkinill = PlayerPrefs.GetInt(DiseaseKey + "HaveSkinill", 5);
 
-            Haveparasite = PlayerPrefs.GetInt(DiseaseKey, 5);
+            Haveparasite = PlayerPrefs.GetInt(DiseaseKey + "Haveparasite", 5);
 
-            HaveFever = PlayerPrefs.GetInt(DiseaseKey, 5);
+            HaveFever = PlayerPrefs.GetInt(DiseaseKey + "HaveFever", 5);
 
-            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey, 5);
+            HaveEyeill = PlayerPrefs.GetInt(DiseaseKey + "HaveEyeill", 5);
 
-            Bruise = PlayerPrefs.GetInt(DiseaseKey, 5);
+            Bruise = PlayerPrefs.GetInt(DiseaseKey + "Bruise", 5);
         }
 
 

@@ -274,11 +274,11 @@ public class DogSprite : MonoBehaviour
 
             BFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[0];
 
-            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[0];
+            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BBLeg[0];
 
-            FBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[0];
+            FBLegSpr.GetComponent<SpriteRenderer>().sprite = FBLeg[0];
 
-            LFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[0];
+            LFLegSpr.GetComponent<SpriteRenderer>().sprite = LFLeg[0];
 
 
 
@@ -304,11 +304,11 @@ public class DogSprite : MonoBehaviour
 
             BFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[1];
 
-            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[1];
+            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BBLeg[1];
 
-            FBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[1];
+            FBLegSpr.GetComponent<SpriteRenderer>().sprite = FBLeg[1];
 
-            LFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[1];
+            LFLegSpr.GetComponent<SpriteRenderer>().sprite = LFLeg[1];
 
 
 
@@ -334,11 +334,11 @@ public class DogSprite : MonoBehaviour
 
             BFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[2];
 
-            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[2];
+            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BBLeg[2];
 
-            FBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[2];
+            FBLegSpr.GetComponent<SpriteRenderer>().sprite = FBLeg[2];
 
-            LFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[2];
+            LFLegSpr.GetComponent<SpriteRenderer>().sprite = LFLeg[2];
 
 
 
@@ -364,11 +364,11 @@ public class DogSprite : MonoBehaviour
 
             BFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[0];
 
-            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[0];
+            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BBLeg[0];
 
-            FBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[0];
+            FBLegSpr.GetComponent<SpriteRenderer>().sprite = FBLeg[0];
 
-            LFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[0];
+            LFLegSpr.GetComponent<SpriteRenderer>().sprite = LFLeg[0];
 
 
 
@@ -392,11 +392,11 @@ public class DogSprite : MonoBehaviour
 
             BFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[1];
 
-            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[1];
+            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BBLeg[1];
 
-            FBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[1];
+            FBLegSpr.GetComponent<SpriteRenderer>().sprite = FBLeg[1];
 
-            LFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[1];
+            LFLegSpr.GetComponent<SpriteRenderer>().sprite = LFLeg[1];
 
 
 
@@ -420,11 +420,11 @@ public class DogSprite : MonoBehaviour
 
             BFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[2];
 
-            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[2];
+            BBLegSpr.GetComponent<SpriteRenderer>().sprite = BBLeg[2];
 
-            FBLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[2];
+            FBLegSpr.GetComponent<SpriteRenderer>().sprite = FBLeg[2];
 
-            LFLegSpr.GetComponent<SpriteRenderer>().sprite = BFLeg[2];
+            LFLegSpr.GetComponent<SpriteRenderer>().sprite = LFLeg[2];
 
 
 
