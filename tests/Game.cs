@@ -12,11 +12,11 @@ using Xunit;
 /// </summary>
 public abstract class Game : IDisposable
 {
-    readonly string prefsFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+    protected readonly string PrefsFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
 
     protected Game()
     {
-        Program.Start(prefsFile);
+        Program.Start(PrefsFile);
     }
 
     protected static dataControl Data
@@ -38,22 +38,44 @@ public abstract class Game : IDisposable
         return Program.Find(name).Select(g => g.GetComponent<T>()).First(c => c != null);
     }
 
+    /// <summary>
+    /// Has the breed adopted (its flag set, as the adoption does) and names it "Bori".
+    /// </summary>
+    protected static Dog NamedDog(string breed)
+    {
+        typeof(dataControl).GetField("Have" + breed).SetValue(Data, 1);
+        Run("wait 0.1", "type " + breed + "/NameField Bori", breed + " SaveDogName");
+        return Get<Dog>(breed);
+    }
+
     protected static bool Shown(string name)
     {
         return Program.Find(name).Length > 0;
     }
 
     /// <summary>
-    /// Quits as Application.Quit does and starts the game again on the same PlayerPrefs file.
+    /// Quits as Application.Quit does, starts the game again on the same PlayerPrefs file and runs
+    /// the frame in which the dogs shown at the start get their Start.
     /// </summary>
     protected void Restart()
     {
         Host.Quit();
-        Program.Start(prefsFile);
+        Program.Start(PrefsFile);
+        Host.Frame(Program.Step);
+    }
+
+    /// <summary>
+    /// Edits the leave time in the PlayerPrefs file, as a player could, and starts the game again.
+    /// </summary>
+    protected void LeftHoursAgo(double hours)
+    {
+        string left = "string\tOldTime\t" + DateTime.Now.AddHours(-hours).ToString("MMddyyyyHHmmss");
+        File.WriteAllLines(PrefsFile, File.ReadAllLines(PrefsFile).Select(line => line.StartsWith("string\tOldTime\t") ? left : line));
+        Program.Start(PrefsFile);
     }
 
     public void Dispose()
     {
-        File.Delete(prefsFile);
+        File.Delete(PrefsFile);
     }
 }
