@@ -242,7 +242,7 @@ public static class Scene
         return g;
     }
 
-    static T Make<T>(string path, bool active = true) where T : Component
+    static T Make<T>(string path, bool active = true) where T : Component, new()
     {
         return Make(path, active).AddComponent<T>();
     }
@@ -250,7 +250,7 @@ public static class Scene
     /// <summary>
     /// A component that all the dogs share: made by the first, found by the others.
     /// </summary>
-    static T Shared<T>(string path) where T : Component
+    static T Shared<T>(string path) where T : Component, new()
     {
         return made.TryGetValue(path, out GameObject g) ? g.GetComponent<T>() : Make<T>(path);
     }

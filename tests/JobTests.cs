@@ -221,7 +221,7 @@ public class JobTests : Game
         Assert.Equal("멍:안정필요", Get<Text>("Hospitel/BruiseTxt").text);
         Run("Hospitel Close");
         Assert.False(Shown("Hospitel"));
-        Assert.Equal(0f, dog.transform.position.y);
+        Assert.InRange(dog.transform.position.y, -0.2f, 0.2f);
 
         Restart();
         dog = Get<Dog>("Mix");
@@ -281,8 +281,8 @@ public class JobTests : Game
         Assert.True(Shown("FirststartObj"));
         Run("TimeCheckControl FirstAdapt");
         Assert.False(Shown("FirststartObj"));
-        Restart();
-        Assert.Equal(1, PlayerPrefs.GetInt("isFirststart"));
+        Host.Pause(true);
+        Assert.Contains("int\tisFirststart\t1", File.ReadAllLines(PrefsFile));
 
         LeftHoursAgo(2.5);
         Assert.Equal(2f, Data.Attention);

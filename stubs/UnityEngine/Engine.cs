@@ -73,8 +73,8 @@ namespace UnityEngine
 
     public class Camera : Component
     {
-        public const float ScreenWidth = 720;
-        public const float ScreenHeight = 1280;
+        const float ScreenWidth = 720;
+        const float ScreenHeight = 1280;
 
         public static Camera main
         {

@@ -42,7 +42,7 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public bool activeSelf { get; internal set; }
+        internal bool activeSelf;
 
         public bool activeInHierarchy
         {
@@ -54,18 +54,12 @@ namespace UnityEngine
             return Host.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
 
-        public Component AddComponent(Type type)
+        public T AddComponent<T>() where T : Component, new()
         {
-            Component component = (Component)Activator.CreateInstance(type);
-            component.gameObject = this;
+            T component = new T { gameObject = this };
             components.Add(component);
             Host.Wake(this);
             return component;
-        }
-
-        public T AddComponent<T>() where T : Component
-        {
-            return (T)AddComponent(typeof(T));
         }
 
         public T GetComponent<T>()
