@@ -37,13 +37,15 @@ public static class Program
     }
 
     /// <summary>
-    /// Reads the PlayerPrefs file, builds the scene, sends Awake and runs the first frame.
+    /// Reads the PlayerPrefs file, builds the scene, sends Awake and runs the first two frames: the
+    /// first shows the adopted dogs, the second gives them their Start.
     /// </summary>
     public static void Start(string prefsFile)
     {
         Host.Reset(prefsFile);
         Scene.Build();
         Host.Load();
+        Host.Frame(Step);
         Host.Frame(Step);
     }
 

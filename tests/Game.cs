@@ -54,14 +54,12 @@ public abstract class Game : IDisposable
     }
 
     /// <summary>
-    /// Quits as Application.Quit does, starts the game again on the same PlayerPrefs file and runs
-    /// the frame in which the dogs shown at the start get their Start.
+    /// Quits as Application.Quit does and starts the game again on the same PlayerPrefs file.
     /// </summary>
     protected void Restart()
     {
         Host.Quit();
         Program.Start(PrefsFile);
-        Host.Frame(Program.Step);
     }
 
     /// <summary>

@@ -30,7 +30,7 @@ public class JobTests : Game
     [Fact]
     public void J2_AttentionRisesEveryMakeLoveTime()
     {
-        Run("wait 9.7");
+        Run("wait 9.6");
         Assert.Equal(0f, Data.Attention);
 
         Run("wait 0.2");
