@@ -1,6 +1,5 @@
 // Stands in for the Unity engine: the scene's objects, their transforms and components, and the
 // lookups the scripts make. It is not the engine; it holds only what the scripts in src/ call.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -29,20 +28,18 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
+        internal bool activeSelf = true;
         internal bool destroyed;
 
         public GameObject(string name)
         {
             this.name = name;
-            activeSelf = true;
             transform = new Transform { gameObject = this };
             components.Add(transform);
             Host.Add(this);
         }
 
         public Transform transform { get; }
-
-        internal bool activeSelf;
 
         public bool activeInHierarchy
         {
