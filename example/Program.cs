@@ -91,7 +91,8 @@ public static class Program
 
     /// <summary>
     /// Calls the public method on the first script of an active object of that name that has it,
-    /// with the argument converted to its parameter's type.
+    /// with the argument converted to its parameter's type. A handler that a button carries is
+    /// called only while that button is shown and on.
     /// </summary>
     static bool Tap(string name, string method, string argument)
     {
@@ -101,6 +102,12 @@ public static class Program
             ParameterInfo[] parameters = handler?.GetParameters();
             if (handler != null && parameters.Length == (argument == null ? 0 : 1))
             {
+                if (Scene.OnClick.TryGetValue(method, out string field) && script.GetType().GetField(field)?.GetValue(script) is GameObject button
+                    && !(button.activeInHierarchy && button.GetComponent<Button>().interactable))
+                {
+                    Console.WriteLine("the button " + field + " is off");
+                    return true;
+                }
                 Type type = argument == null ? null : parameters[0].ParameterType;
                 handler.Invoke(script, argument == null ? null : new[]
                 {

@@ -18,6 +18,28 @@ public static class Scene
 
     static readonly string[] BodyParts = { "Head", "Head2", "Body", "SitBody", "Tail", "BFLeg", "BBLeg", "LFLeg", "FBLeg" };
 
+    /// <summary>
+    /// The OnClick lists of the buttons that the scripts turn off or hide: each handler, and the
+    /// field of its script that holds its button.
+    /// </summary>
+    public static readonly Dictionary<string, string> OnClick = new Dictionary<string, string>
+    {
+        ["BuyToy"] = "ToyB", ["BuyToy2"] = "Toy2B", ["Cousion"] = "CousionB", ["BuyHouse"] = "HouseB",
+        ["BuySnack"] = "SnackB", ["BuyShampoo"] = "ShampooB", ["BuyBrush"] = "BrushB", ["BuyToilet"] = "ToiletB",
+        ["ClickTakeMix"] = "MixTakeB", ["ClickTakeMartise"] = "MartiseTakeB", ["ClickTakeBigle"] = "BigleTakeB",
+        ["ClickTakePome"] = "PomeTakeB", ["ClickTakeJindo"] = "JindoTakeB", ["ClickTakeWelci"] = "WelciTakeB",
+        ["ClickCureSkinill"] = "SkinCureB", ["ClickCureParasite"] = "ParasiteCureB", ["ClickCureFever"] = "FeverCureB",
+        ["ClickCureEyeill"] = "EyeillCureB", ["ClickCureBruise"] = "BruiseCureB",
+        ["ClickDungB"] = "DungClickCountB", ["ClickGoldEarnB"] = "GoldEarnCountB", ["ClickAttentionEarnB"] = "AttentionEarnCountB",
+        ["ClickSnackBuyB"] = "SnackBuyCountB", ["ClickShampooBuyB"] = "ShampooBuyCountB", ["ClickShampooUseCountB"] = "ShampooUseCountB",
+        ["ClickSnackUseB"] = "SnackUseCountB", ["ClickEyeillUse"] = "EyeillUseCountB", ["ClickParasite"] = "ParasiteUseCountB",
+        ["ClickBruiseB"] = "BruiseUseCountB", ["ClickSkinillB"] = "SkinkillUseCountB", ["ClickFeverB"] = "FeverUseCountB",
+        ["ClickAdaptB"] = "AdaptCountB",
+        ["ClickToyEvent"] = "ToyEventObj", ["ClickSnackEvent"] = "SnackEventObj", ["ClickHouseEvent"] = "HouseEventObj",
+        ["ClickGoldEvent"] = "GoldEventObj", ["ClickAttentionEvent"] = "AttentionEventObj",
+        ["ShowRewardedAd"] = "ClickCommercial", ["ClickDog"] = "ClickDogB"
+    };
+
     public static void Build()
     {
         made.Clear();

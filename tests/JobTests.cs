@@ -66,7 +66,7 @@ public class JobTests : Game
     public void J4_StoreSpendsGoldAndShowsWhatIsBought()
     {
         Data.Gold = 40;
-        Run("Store BuyToy", "Store BuyToilet", "Store BuySnack");
+        Run("wait 0.1", "Store BuyToy", "Store BuyToilet", "Store BuySnack");
 
         Assert.Equal(17, Data.Gold);
         Assert.True(Shown("Toy1"));
@@ -83,7 +83,7 @@ public class JobTests : Game
     public void J5_FurnitureGivesAttentionAndKeepsItsSpot()
     {
         Data.Gold = 5;
-        Run("Store BuyToy", "wait 5");
+        Run("wait 0.1", "Store BuyToy", "wait 5");
         Assert.Equal(0.1f, Data.Attention, 4);
         Assert.Equal("0.1", Get<Text>("Toy1/IncreaseLove").text);
 

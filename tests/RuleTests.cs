@@ -15,12 +15,14 @@ public class RuleTests : Game
     }
 
     [Fact]
-    public void StoreButtonsNeedTheGoldAndRoomUnderTheCap()
+    public void StoreButtonsNeedTheGoldAndRoomUnderTheCapAndAnOffOrHiddenOnePaysNothing()
     {
         Data.Gold = 4;
         Run("wait 0.1");
         Assert.False(On("ToyB"));
         Assert.True(On("SnackB"));
+        Run("Store BuyToy", "EventControl ClickAttentionEvent");
+        Assert.Equal((4, 0), (Data.Gold, Data.Toy));
 
         Data.Gold = 100;
         (Data.Toy, Data.Toy2, Data.Cousion, Data.House, Data.Toilet) = (3, 2, 3, 2, 1);
@@ -202,7 +204,7 @@ public class RuleTests : Game
     {
         NamedDog("Mix");
         Data.Gold = 15;
-        Run("Store BuyToilet", "wait 15");
+        Run("wait 0.1", "Store BuyToilet", "wait 15");
         Assert.Equal("Toilet", Program.Find("Dung(Clone)").Single().transform.parent.gameObject.name);
 
         Restart();
@@ -218,17 +220,16 @@ public class RuleTests : Game
         FieldInfo[] claims = typeof(CollectControl).GetFields().Where(f => f.Name.EndsWith("Clear")).ToArray();
         foreach (FieldInfo claim in claims)
         {
-            claim.SetValue(collect, 1);
+            claim.SetValue(collect, claim.Name == "DungClear" ? 0 : 1);
         }
-        Run("CollectControl ClickDungB");
         EventControl events = Get<EventControl>("EventControl");
         (events.isSnackEvent, events.isHouseEvent, events.isGoldEvent, events.isAttentionEvent) = (2, 2, 2, 2);
-        Run("EventControl ClickToyEvent");
+        (Data.DungClickCount, Data.Toy) = (100, 3);
+        Run("wait 0.1", "CollectControl ClickDungB", "EventControl ClickToyEvent");
         dog.HaveLove = 12.5f;
         (dog.HaveSkinill, dog.Haveparasite, dog.HaveFever, dog.HaveEyeill, dog.Bruise) = (1, 2, 3, 4, 6);
-        Data.Attention = 1;
+        (Data.Attention, Data.Gold, Data.Toy) = (1, 10, 0);
         Run("Mix ClickHug", "Mix ClickHospitel", "Hospitel ClickCureBruise", "Hospitel Close");
-        Data.Gold = 5;
         Run("Store BuyToy", "mouse 500 900", "Toy1 OnMouseDrag", "Toy1 SaveItemLocation");
 
         FieldInfo[] values = typeof(dataControl).GetFields()
