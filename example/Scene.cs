@@ -95,6 +95,8 @@ public static class Scene
         data.Martise = made["Canvas/Dogs/Martise"];
         data.Bigle = made["Canvas/Dogs/Bigle"];
         data.Pome = made["Canvas/Dogs/Pome"];
+        data.Jindo = made["Canvas/Dogs/Jindo"];
+        data.Welci = made["Canvas/Dogs/Welci"];
 
         Store store = Make<Store>("Canvas/Store");
         store.dataControl = data;

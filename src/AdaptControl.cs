@@ -209,6 +209,36 @@ public class AdaptControl : MonoBehaviour
             PomeTakeB.GetComponent<Button>().interactable = false;
             PomeTakeTxt.text = "관심도부족!";
         }
+        if (dataControl.HaveJindo == 1)
+        {
+            JindoTakeB.GetComponent<Button>().interactable = false;
+            JindoTakeTxt.text = "입양완료!";
+        }
+        if (dataControl.Attention >= 180 && dataControl.HaveJindo == 0)
+        {
+            JindoTakeB.GetComponent<Button>().interactable = true;
+            JindoTakeTxt.text = "데려오기!";
+        }
+        if (dataControl.Attention < 180 && dataControl.HaveJindo == 0)
+        {
+            JindoTakeB.GetComponent<Button>().interactable = false;
+            JindoTakeTxt.text = "관심도부족!";
+        }
+        if (dataControl.HaveWelci == 1)
+        {
+            WelciTakeB.GetComponent<Button>().interactable = false;
+            WelciTakeTxt.text = "입양완료!";
+        }
+        if (dataControl.Attention >= 250 && dataControl.HaveWelci == 0)
+        {
+            WelciTakeB.GetComponent<Button>().interactable = true;
+            WelciTakeTxt.text = "데려오기!";
+        }
+        if (dataControl.Attention < 250 && dataControl.HaveWelci == 0)
+        {
+            WelciTakeB.GetComponent<Button>().interactable = false;
+            WelciTakeTxt.text = "관심도부족!";
+        }
 
 
     }

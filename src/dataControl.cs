@@ -33,6 +33,8 @@ public class dataControl : MonoBehaviour
     public GameObject Martise;
     public GameObject Bigle;
     public GameObject Pome;
+    public GameObject Jindo;
+    public GameObject Welci;
 
     //입양시 1로 바꿔서 저장
     public int HaveMix;
@@ -304,15 +306,13 @@ public class dataControl : MonoBehaviour
         {
             Pome.SetActive(true);
         }
-        // The Jindo and Welci flags activate the Pome object, since no objects of their own are
-        // shown here.
         if (HaveJindo == 1)
         {
-            Pome.SetActive(true);
+            Jindo.SetActive(true);
         }
         if (HaveWelci == 1)
         {
-            Pome.SetActive(true);
+            Welci.SetActive(true);
         }
     }
     /// <summary>

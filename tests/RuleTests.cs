@@ -50,10 +50,12 @@ public class RuleTests : Game
         Assert.Equal(0, adopted.GetValue(Data));
 
         Data.Attention = price + 10;
-        Run("AdaptControl ClickTake" + breed, "AdaptControl ClickTake" + breed);
+        Run("wait 0.1", "AdaptControl ClickTake" + breed, "AdaptControl ClickTake" + breed);
         Assert.Equal(1, adopted.GetValue(Data));
         Assert.Equal(10f, Data.Attention);
         Assert.Equal(1, Data.AdaptCount);
+        Assert.True(Shown("Canvas/Dogs/" + breed));
+        Assert.Equal("입양완료!", Get<Text>(breed + "TakeTxt").text);
     }
 
     [Theory]
@@ -107,6 +109,18 @@ public class RuleTests : Game
 
         Run("type Mix/NameField Bori", "Mix SaveDogName", "Mix HoldingDog", "wait 0.2", "Mix EndHoldDog", "wait 1");
         Assert.False(Shown("Mix/Interact"));
+    }
+
+    [Theory]
+    [InlineData("Jindo")]
+    [InlineData("Welci")]
+    public void BigBreedsBarkDeep(string breed)
+    {
+        NamedDog(breed);
+        Data.Attention = 1;
+        Run(breed + " ClickHug");
+        Assert.True(Get<AudioSource>("BigDogBark").isPlaying);
+        Assert.False(Get<AudioSource>("CuteBark").isPlaying);
     }
 
     [Fact]
