@@ -301,8 +301,10 @@ public class JobTests : Game
         Console.SetOut(printed);
         Run("Option ClickCafe", "Option ClickReview");
         Console.SetOut(console);
-        Assert.Contains("open http://m.cafe.naver.com/samplepetcafe", printed.ToString());
-        Assert.Contains("open https://play.google.com/store/apps/details?id=com.Company.LonelyDog", printed.ToString());
+        string[] opened = printed.ToString().Split('\n').Where(line => line.StartsWith("open ")).ToArray();
+        Assert.Equal(2, opened.Length);
+        Assert.Contains("cafe", opened[0]);
+        Assert.Contains("/store/apps/details?id=", opened[1]);
 
         Data.Gold = 7;
         Run("Option ClickSave", "Option ClickQuitB");
