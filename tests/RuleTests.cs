@@ -65,7 +65,7 @@ public class RuleTests : Game
     [InlineData("ClickBrush", 0.5f, 0.8f, 5, 0, 0)]
     public void EachCareCostsItsPriceAndGivesItsLove(string care, float cost, float love, int itemsLeft, int snacksUsed, int shampoosUsed)
     {
-        Dog dog = NamedDog("Mix");
+        NamedDog("Mix");
         Data.Attention = 5;
         (Data.SneckItem, Data.ShampooItem, Data.BrushItem) = (2, 2, 2);
         Run("Mix " + care);
