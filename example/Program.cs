@@ -38,7 +38,8 @@ public static class Program
 
     /// <summary>
     /// Reads the PlayerPrefs file, builds the scene, sends Awake and runs the first two frames: the
-    /// first shows the adopted dogs, the second gives them their Start.
+    /// first shows the adopted dogs and gives them their Start at its end, the second runs their
+    /// Update, which turns a named dog's button on.
     /// </summary>
     public static void Start(string prefsFile)
     {

@@ -166,7 +166,7 @@ public static class Scene
         dog.HaveNameKey = key + "HaveName";
         dog.DiseaseKey = key + "Disease";
         dog.ClickDogB = dog.gameObject;
-        dog.gameObject.AddComponent<Button>();
+        dog.gameObject.AddComponent<Button>().interactable = false;
         Make<Animator>(at + "/DogSpr");
         Make<Animator>(at + "/Interact", false);
         TalkingBox talk = Make<TalkingBox>(at + "/TalkingBox");

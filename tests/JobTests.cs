@@ -126,8 +126,10 @@ public class JobTests : Game
     [Fact]
     public void J8_HoldingOpensTheMenuAndCareRaisesLove()
     {
-        NamedDog("Mix");
-        Run("Mix HoldingDog", "wait 0.4");
+        Run("AdaptControl ClickTakeMix", "Mix ClickDog");
+        Assert.False(Shown("Mix/Interact"));
+
+        Run("type Mix/NameField Bori", "Mix SaveDogName", "Mix HoldingDog", "wait 0.4");
         Assert.True(Shown("Mix/Interact"));
 
         Data.Attention = 1;

@@ -84,11 +84,7 @@ namespace UnityEngine
             Time.deltaTime = step;
             clock += step;
             List<MonoBehaviour> live = Behaviours();
-            foreach (MonoBehaviour b in live.Where(b => !b.started && b.gameObject.activeInHierarchy))
-            {
-                b.started = true;
-                Send(b, "Start");
-            }
+            StartNew(live);
             foreach (MonoBehaviour b in live.Where(b => b.started && b.gameObject.activeInHierarchy))
             {
                 Send(b, "Update");
@@ -99,6 +95,20 @@ namespace UnityEngine
                 {
                     Step(routine);
                 }
+            }
+            StartNew(Behaviours());
+        }
+
+        /// <summary>
+        /// Sends Start to the active behaviours that have not started: at the beginning of a frame, and
+        /// at its end for those turned on during it, so no command reaches a behaviour before its Start.
+        /// </summary>
+        static void StartNew(List<MonoBehaviour> behaviours)
+        {
+            foreach (MonoBehaviour b in behaviours.Where(b => !b.started && b.gameObject.activeInHierarchy))
+            {
+                b.started = true;
+                Send(b, "Start");
             }
         }
 
