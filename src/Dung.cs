@@ -16,6 +16,8 @@ public class Dung : MonoBehaviour
 
     public Animator GoldOutAni;
 
+    bool isClicked;
+
 
 
 
@@ -39,11 +41,19 @@ public class Dung : MonoBehaviour
 
 
     /// <summary>
-    /// Each tap gives one gold and 0.3 attention, and saves straight away.
+    /// Each dropping pays once: one gold and 0.3 attention, saved straight away. A tap during the
+    /// 0.22 s before it is destroyed does nothing.
     /// </summary>
     public void ClickDung()
 
     {
+
+        if (isClicked)
+        {
+            return;
+        }
+
+        isClicked = true;
 
         dataControl.DungClickCount++;
 

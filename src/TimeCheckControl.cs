@@ -200,8 +200,7 @@ public class TimeCheckControl : MonoBehaviour
         if (isFirstStart == 1)
         {
             OldTimeTxt.text = "끝낸시각은" + OldTime;
-            // Hours drops whole days, so an absence of 26 hours shows as 2 hours.
-            SpentTimeTxt.text = "흐른시간은" + SpantTime.Hours+" 시간 " + SpantTime.Minutes + " 분 "+ SpantTime.Seconds + " 초 ";
+            SpentTimeTxt.text = "흐른시간은" + (int)SpantTime.TotalHours+" 시간 " + SpantTime.Minutes + " 분 "+ SpantTime.Seconds + " 초 ";
         }
     }
 }

@@ -183,6 +183,13 @@ public class JobTests : Game
         Run("wait 0.1");
         Assert.Equal("Martise Head 3", Get<SpriteRenderer>("Martise/DogSprite/Head").sprite.name);
         Assert.Equal("Martise LFLeg 3", Get<SpriteRenderer>("Martise/DogSprite/LFLeg").sprite.name);
+
+        NamedDog("Bigle").HaveLove = 31;
+        Run("wait 0.1");
+        foreach (string part in new[] { "BBLeg", "LFLeg", "FBLeg" })
+        {
+            Assert.Equal("Bigle " + part + " 2", Get<SpriteRenderer>("Bigle/DogSprite/" + part).sprite.name);
+        }
     }
 
     [Fact]
