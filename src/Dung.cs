@@ -57,7 +57,7 @@ public class Dung : MonoBehaviour
 
         dataControl.DungClickCount++;
 
-        dataControl.AttentionEarnCount += 0.1f;
+        dataControl.AttentionEarnCount += 0.3f;
 
         dataControl.Attention += 0.3f;
 

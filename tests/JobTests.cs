@@ -54,7 +54,7 @@ public class JobTests : Game
         Assert.Equal(attention + 0.3f, Data.Attention, 4);
         Assert.Equal(1, Data.DungClickCount);
         Assert.Equal(1, Data.GoldEarnCount);
-        Assert.Equal(0.1f, Data.AttentionEarnCount, 4);
+        Assert.Equal(0.3f, Data.AttentionEarnCount, 4);
         Assert.Equal(1, PlayerPrefs.GetInt("Gold"));
         Assert.True(Shown("Dung(Clone)"));
 
