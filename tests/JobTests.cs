@@ -11,7 +11,7 @@ using Xunit;
 public class JobTests : Game
 {
     [Fact]
-    public void J1_StartLoadsSavedStateAndShowsHud()
+    public void StartLoadsSavedStateAndShowsHud()
     {
         Run("dataControl CheatCode", "dataControl CheatCode");
         Data.Attention += 0.5f;
@@ -28,7 +28,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J2_AttentionRisesEveryMakeLoveTime()
+    public void AttentionRisesEveryMakeLoveTime()
     {
         Run("wait 9.6");
         Assert.Equal(0f, Data.Attention);
@@ -40,7 +40,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J3_DogDropsDungThatATapTurnsIntoGold()
+    public void DogDropsDungThatATapTurnsIntoGold()
     {
         Dog dog = NamedDog("Mix");
         Run("wait 15");
@@ -63,7 +63,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J4_StoreSpendsGoldAndShowsWhatIsBought()
+    public void StoreSpendsGoldAndShowsWhatIsBought()
     {
         Data.Gold = 40;
         Run("wait 0.1", "Store BuyToy", "Store BuyToilet", "Store BuySnack");
@@ -80,7 +80,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J5_FurnitureGivesAttentionAndKeepsItsSpot()
+    public void FurnitureGivesAttentionAndKeepsItsSpot()
     {
         Data.Gold = 5;
         Run("wait 0.1", "Store BuyToy", "wait 5");
@@ -96,7 +96,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J6_AdoptingShowsTheDogOnce()
+    public void AdoptingShowsTheDogOnce()
     {
         Run("AdaptControl ClickTakeMix");
 
@@ -109,7 +109,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J7_NamingSavesTheNameAndClosesTheField()
+    public void NamingSavesTheNameAndClosesTheField()
     {
         Run("AdaptControl ClickTakeMix", "Mix SaveDogName");
         Assert.True(Shown("Mix/NameField"));
@@ -124,7 +124,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J8_HoldingOpensTheMenuAndCareRaisesLove()
+    public void HoldingOpensTheMenuAndCareRaisesLove()
     {
         Run("AdaptControl ClickTakeMix", "Mix ClickDog");
         Assert.False(Shown("Mix/Interact"));
@@ -143,7 +143,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J9_CareMakesTheDogBarkAndTalk()
+    public void CareMakesTheDogBarkAndTalk()
     {
         NamedDog("Mix");
         Data.Attention = 1;
@@ -156,7 +156,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J10_InformationShowsNameStoryLoveAndMood()
+    public void InformationShowsNameStoryLoveAndMood()
     {
         NamedDog("Mix").HaveLove = 40;
         Run("Mix ClickInfo");
@@ -169,7 +169,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J11_LoveBandsChangeTheDogsLooks()
+    public void LoveBandsChangeTheDogsLooks()
     {
         Dog dog = NamedDog("Martise");
         dog.HaveLove = 31;
@@ -193,7 +193,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J12_DogWandersAndFollowsADrag()
+    public void DogWandersAndFollowsADrag()
     {
         Dog dog = NamedDog("Mix");
         dog.RandomRange = 1;
@@ -212,7 +212,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J13_HospitalCuresAndEachIllnessIsSavedOnItsOwn()
+    public void HospitalCuresAndEachIllnessIsSavedOnItsOwn()
     {
         Dog dog = NamedDog("Mix");
         Data.Gold = 5;
@@ -238,7 +238,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J14_FullAchievementPaysOnce()
+    public void FullAchievementPaysOnce()
     {
         Data.DungClickCount = 100;
         Run("wait 0.1");
@@ -253,7 +253,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J15_EventBannerPaysOnceAndStaysHidden()
+    public void EventBannerPaysOnceAndStaysHidden()
     {
         Data.Attention = 30;
         Run("wait 0.1");
@@ -268,7 +268,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J16_FinishedAdPaysOneRewardThenCoolsDown()
+    public void FinishedAdPaysOneRewardThenCoolsDown()
     {
         Run("Commercial ShowRewardedAd");
         Assert.True(Shown("Commercial/Panel/Reward"));
@@ -285,7 +285,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J17_TimeAwayPaysAttentionAndDroppings()
+    public void TimeAwayPaysAttentionAndDroppings()
     {
         Assert.True(Shown("FirststartObj"));
         Run("TimeCheckControl FirstAdapt");
@@ -303,7 +303,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J18_OptionsOpenPagesAndQuitKeepsTheState()
+    public void OptionsOpenPagesAndQuitKeepsTheState()
     {
         StringWriter printed = new StringWriter();
         TextWriter console = Console.Out;
