@@ -6,15 +6,6 @@ public class FloatShow : MonoBehaviour
 
 {
 
-    public FloatShow()
-
-    {
-
-
-
-    }
-
-
     // Use this for initialization
     
     private void Start ()
@@ -26,20 +17,16 @@ public class FloatShow : MonoBehaviour
     /// Whole values print without decimals (3 gives "3"). Others use "N2", which rounds to two
     /// places and adds culture group separators (1234.5 gives "1,234.50").
     /// </summary>
-    string GetN2(float A)
+    string GetN2(float value)
 
     {
 
-        string x = string.Empty;
-
-
-
         // This is true only when the float has no fractional part and fits in an int.
-        if(((int)A == A))
+        if((int)value == value)
 
         {
 
-            x = A.ToString();
+            return value.ToString();
 
         }
 
@@ -47,13 +34,9 @@ public class FloatShow : MonoBehaviour
 
         {
 
-            x = A.ToString("N2");
+            return value.ToString("N2");
 
         }
-
-
-
-        return x;
 
     }
 

@@ -12,14 +12,6 @@ public class Option : MonoBehaviour
 
 
 
-    public Option()
-
-    { 
-
-    }
-
-
-
     /// <summary>
     /// Persists progress on demand from the options menu.
     /// </summary>
