@@ -352,57 +352,57 @@ public class CollectControl : MonoBehaviour
         {
             // This lookup depends on the hierarchy path "Dung/RewardB/Text" under this object. If
             // a child is renamed, Find returns null and the call after it throws.
-            transform.Find("Dung").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("Dung").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (GoldEarnClear == 1)
         {
-            transform.Find("Gold").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("Gold").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (AttentionClear == 1)
         {
-            transform.Find("Attention").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("Attention").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (SnackBuyClear == 1)
         {
-            transform.Find("SnackBuy").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("SnackBuy").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (ShampooBuyClear == 1)
         {
-            transform.Find("ShampooBuy").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("ShampooBuy").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (ShampooUseClear == 1)
         {
-            transform.Find("ShampooUse").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("ShampooUse").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (SnackUseClear == 1)
         {
-            transform.Find("SnackUse").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("SnackUse").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (EyeillClear == 1)
         {
-            transform.Find("Eyeill").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("Eyeill").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (ParasiteUseClear == 1)
         {
-            transform.Find("Parasite").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("Parasite").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (BruiseUseClear == 1)
         {
-            transform.Find("Bruise").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("Bruise").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         // The child here is named "Skin", not "Skinill". The path must match the scene object's
         // name exactly.
         if (SkinillClear == 1)
         {
-            transform.Find("Skin").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("Skin").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (FeverClear == 1)
         {
-            transform.Find("Fever").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("Fever").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
         if (AdaptClear == 1)
         {
-            transform.Find("Adapt").transform.Find("RewardB").transform.Find("Text").GetComponent<Text>().text = "완료!";
+            transform.Find("Adapt").Find("RewardB").Find("Text").GetComponent<Text>().text = "완료!";
         }
 
     }

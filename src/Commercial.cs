@@ -34,7 +34,7 @@ public class Commercial : MonoBehaviour
         int Gacha = Random.Range(0, 99);
         if (Gacha >= 0 && Gacha <= 30)
         {
-            RewardImage.gameObject.GetComponent<Image>().sprite = Images[0].gameObject.GetComponent<Image>().sprite;
+            RewardImage.sprite = Images[0].sprite;
             WatchCompleteTxt.text = "보상으로 '관심도+10'을 받으셨습니다!";
             dataControl.Attention += 10f;
             dataControl.Save();
@@ -44,7 +44,7 @@ public class Commercial : MonoBehaviour
         }
         else if (Gacha > 30 && Gacha <= 60)
         {
-            RewardImage.gameObject.GetComponent<Image>().sprite = Images[1].gameObject.GetComponent<Image>().sprite;
+            RewardImage.sprite = Images[1].sprite;
             WatchCompleteTxt.text = "보상으로 '간식+5'을 받으셨습니다!";
             dataControl.SneckItem += 5;
             dataControl.Save();
@@ -53,7 +53,7 @@ public class Commercial : MonoBehaviour
         }
         else if (Gacha > 60 && Gacha <= 99)
         {
-            RewardImage.gameObject.GetComponent<Image>().sprite = Images[2].gameObject.GetComponent<Image>().sprite;
+            RewardImage.sprite = Images[2].sprite;
             WatchCompleteTxt.text = "보상으로 '30G'을 받으셨습니다!";
             dataControl.Gold += 30;
             dataControl.Save();

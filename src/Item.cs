@@ -225,9 +225,9 @@ public class Item : MonoBehaviour
 
         Debug.Log("저장");
 
-         X = this.gameObject.transform.position.x;
+        X = transform.position.x;
 
-        Y = this.gameObject.transform.position.y;
+        Y = transform.position.y;
 
         PlayerPrefs.SetFloat(ItemNameX, X);
 
