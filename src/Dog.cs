@@ -178,9 +178,7 @@ public class Dog : MonoBehaviour
         // The z of 100 is the distance in front of the camera. With z at 0, ScreenToWorldPoint
         // would return the camera's own position for every touch.
         Vector3 MousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100);
-        Vector3 BeCast = Camera.main.ScreenToWorldPoint(MousePosition);
-
-        transform.position = BeCast;
+        transform.position = Camera.main.ScreenToWorldPoint(MousePosition);
     }
 
     public void DogDrop()//강아지 놓기
@@ -287,14 +285,14 @@ public class Dog : MonoBehaviour
             // so the offset (-31, -44) is in the dog's local space. It is then moved to the dog's
             // parent so it stays put while the dog walks away. SetParent keeps the world position,
             // and the scale is set back to 1 afterwards.
-            GameObject Dung = Instantiate(Resources.Load("Prefabs/Dung")) as GameObject;
+            GameObject dung = Instantiate(Resources.Load("Prefabs/Dung")) as GameObject;
 
-            Dung.transform.SetParent(transform);
+            dung.transform.SetParent(transform);
 
-            Dung.transform.localScale = new Vector3(1f, 1f, 0);
-            Dung.transform.localPosition = new Vector3(-31f, -44f, 0f);
-            Dung.transform.SetParent(transform.parent);
-            Dung.transform.localScale = new Vector3(1f, 1f, 1f);
+            dung.transform.localScale = new Vector3(1f, 1f, 0);
+            dung.transform.localPosition = new Vector3(-31f, -44f, 0f);
+            dung.transform.SetParent(transform.parent);
+            dung.transform.localScale = new Vector3(1f, 1f, 1f);
         }
         if (dataControl.Toilet > 0)
         {
@@ -428,7 +426,6 @@ public class Dog : MonoBehaviour
             HaveLove += 0.2f;
             PlayerPrefs.SetFloat(HaveLovekey, HaveLove);
 
-            dataControl.Save();
             dataControl.Save();
             InteractBAni.SetTrigger("CloseInteract");
             IsInteractOpen = false;

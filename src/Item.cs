@@ -207,9 +207,7 @@ public class Item : MonoBehaviour
         // world depth under the pointer.
         Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100);
 
-        Vector3 objPos = Camera.main.ScreenToWorldPoint(mousePos);
-
-        transform.position = objPos;
+        transform.position = Camera.main.ScreenToWorldPoint(mousePos);
 
     }
 
