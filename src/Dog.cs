@@ -626,7 +626,7 @@ public class Dog : MonoBehaviour
             LoveSlider.value = transform.parent.Find("Pome").GetComponent<Dog>().HaveLove;
             LoveSliderTxt.text = HaveLove + "/100";
 
-            storyTxt.text = string.Empty + DogNameTxt.text + "이는 주인이 이사를 하며 유기되었습니다." + "\n\n" +
+            storyTxt.text = DogNameTxt.text + "이는 주인이 이사를 하며 유기되었습니다." + "\n\n" +
                 "혼자는 외롭고 쓸쓸하다는 이유로 입양 하였다가" + " 이사를 가게 되며 애물단지가 된" + DogNameTxt.text + "(을)를" + " 유기한것입니다." + "\n\n" +
                 " 하지만 그럼에도 불구하고" + DogNameTxt.text +
                 "(은)는 주인과 같이 살던 그곳에서" + " 주인을 계속 기다렸습니다." + "\n\n" +

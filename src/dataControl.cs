@@ -330,7 +330,7 @@ public class dataControl : MonoBehaviour
     void Update()
     {
         // N2 shows two decimals, e.g. 12.5 becomes "12.50".
-        AttentionUi.text = "" + Attention.ToString("N2");
+        AttentionUi.text = Attention.ToString("N2");
         GoldUi.text = "" + Gold;
 
         DogsShow();
